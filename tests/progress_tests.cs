@@ -22,17 +22,9 @@ public class progress_tests
 	{
 		Engine.reset();
 		Application.persistentDataPath = data;
-		Engine.scene("0", () => {
-			GameObject p = new GameObject("peremennie");
-			p.tag = "perem";
-			p.AddComponent<perem>();
-			GameObject s = new GameObject("saver");
-			s.tag = "svl";
-			s.AddComponent<save_load>();
-		});
-		Engine.scene("4", () => {});
+		scenes.register();
 		Engine.load("0");
-		Engine.step(0.02f);
+		play.frames(1);
 		return GameObject.Find("peremennie").GetComponent<perem>();
 	}
 
@@ -57,8 +49,7 @@ public class progress_tests
 		per.gold = 777;
 		per.aut[2].build = true;
 		Application.LoadLevel("4");
-		Engine.step(0.02f);
-		Engine.step(0.02f);
+		play.frames(2);
 		per = start(data);
 		Assert.Equal(777, per.gold);
 		Assert.True(per.aut[2].build);
@@ -82,6 +73,20 @@ public class progress_tests
 		perem per = start(data);
 		Assert.IsType<SerializationException>(Assert.Single(Engine.errors));
 		Assert.Equal(0, per.hp);
+	}
+
+	[Fact]
+	public void the_run_plays_a_level_to_its_end_and_saves_the_new_gold()
+	{
+		string data = folder();
+		UnityEngine.Random.seed = 3;
+		play.run(data);
+		perem per = GameObject.Find("peremennie").GetComponent<perem>();
+		Assert.Equal("4", Application.loadedLevelName);
+		Assert.True(per.dop_gold > 0);
+		Assert.Empty(Engine.errors);
+		int gold = per.gold;
+		Assert.Equal(gold, start(data).gold);
 	}
 
 	[Theory]
