@@ -110,11 +110,12 @@ public static class play
 		}
 	}
 
-	static void turrets(perem per)
+	/// <summary>Builds the lowest free slot and drags its arrow down, turning it as far as it goes.</summary>
+	public static void turrets(perem per)
 	{
 		Console.WriteLine("scene " + Application.loadedLevelName + " (turrets)");
 		frames(2);
-		int b = Array.FindIndex(per.aut, a => !a.build);
+		int b = Array.FindLastIndex(per.aut, a => !a.build);
 		if (b < 0)
 			return;
 		GameObject slot = GameObject.FindGameObjectsWithTag("slot")[b];
@@ -141,6 +142,9 @@ public static class play
 		stena st = GameObject.Find("stena2").GetComponent<stena>();
 		spawn sp = GameObject.Find("spawn").GetComponent<spawn>();
 		zarad z = GameObject.Find("zarad_menu").GetComponent<zarad>();
+		GameObject turret = GameObject.Find("autoattak(Clone)");
+		if (turret != null)
+			Console.WriteLine("turret at " + turret.transform.position + ", turned to " + turret.transform.rotation.eulerAngles.z);
 		int n = 0;
 		string result = null;
 		bool told = false;
@@ -154,6 +158,8 @@ public static class play
 				click("b" + (2 + n / 600 % 3));
 				Console.WriteLine(string.Format("{0} s: wall {1}, spawned {2}, killed {3}, bonus gold {4}, charges {5} {6} {7}, {8}",
 					n / 60, st.hp, sp.ksp2, sp.ksp2 - sp.ksp, text("gold"), z.k2, z.k3, z.k4, text("ping")));
+				if (GameObject.Find("turret_arrow(Clone)") != null)
+					Console.WriteLine("turret arrow at " + GameObject.Find("turret_arrow(Clone)").transform.position);
 			}
 			GameObject target = null;
 			foreach (GameObject e in GameObject.FindGameObjectsWithTag("enamy"))

@@ -284,6 +284,9 @@ public static class scenes
 		button(480, "retry", wl.lose.transform, 0, -5, snd);
 		text("gold", null, 30, 26).AddComponent<gold>();
 		text("ping", null, -30, 26).AddComponent<ping>();
-		new GameObject("build_save_load").AddComponent<build_save_load>();
+		GameObject turret = prefab("autoattak", 3, 3);
+		turret.AddComponent<auto_attak>().arrow = shot<arrow>("turret_arrow");
+		turret.GetComponent<auto_attak>().arrow.GetComponent<arrow>().sound = hit;
+		new GameObject("build_save_load").AddComponent<build_save_load>().obj = turret;
 	}
 }

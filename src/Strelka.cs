@@ -25,6 +25,8 @@ public class strelka : MonoBehaviour {
 					transform.parent.parent.rotation.eulerAngles.z + pos2y < 280) // ограничение для кулона
 							pos2y = 0;
 					transform.parent.parent.Rotate (new Vector3 (0, 0, 1), pos2y);
+					// Stored as the slot's angle, the inverse of uprava2's angle + 90.
+					GameObject.Find("peremennie").GetComponent<perem>().aut[System.Array.IndexOf(GameObject.Find("uprava").GetComponent<uprava2>().mas_obj, transform.parent.parent.gameObject)].angle = transform.parent.parent.rotation.eulerAngles.z - 90;
 		}
 	}
 

@@ -23,6 +23,8 @@ public class accept : MonoBehaviour {
 			
 			// Passes the confirmed menu to uprava2 before this dialog is hidden.
 			GameObject.Find("uprava").GetComponent<uprava2>().a=a;
+			// The confirmed slot is built, at its index among uprava2's slots.
+			GameObject.Find("peremennie").GetComponent<perem>().aut[System.Array.IndexOf(GameObject.Find("uprava").GetComponent<uprava2>().mas_obj, a)].build = true;
 			
 			// Scale 0 hides the dialog but keeps it active, so GameObject.Find still finds it.
 			transform.parent.localScale = new Vector3(0f, 0f, 1f);

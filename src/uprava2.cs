@@ -13,7 +13,7 @@ public class uprava2 : MonoBehaviour {
 	public GameObject tx3;
 	public GameObject tx4;
 	public GameObject tx5;
-	private GameObject[] mas_obj = new GameObject[6]; // массив младших юнитов
+	public GameObject[] mas_obj = new GameObject[6]; // массив младших юнитов
 	// Use this for initialization
 	void Start () {
 		a2 = a;
