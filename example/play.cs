@@ -93,10 +93,11 @@ public static class play
 		frames(2);
 		perem per = GameObject.Find("peremennie").GetComponent<perem>();
 		Console.WriteLine(text("uroven") + ", gold " + text("chetire_gold"));
+		Console.WriteLine("shown: " + shown());
 		foreach (string n in scenes.upgrades)
 		{
 			click(n);
-			Console.WriteLine(n + ": " + text("tx3") + "; " + text("tx1") + "; " + text("tx2") + "; price " + text("tx4"));
+			Console.WriteLine(n + ": " + shown());
 			int price = GameObject.Find("menushka").GetComponent<but_menu>().gold;
 			while ((buy || n == "hp") && price > 0)
 			{
@@ -108,6 +109,11 @@ public static class play
 				price = GameObject.Find("menushka").GetComponent<but_menu>().gold;
 			}
 		}
+	}
+
+	static string shown()
+	{
+		return text("tx3") + "; " + text("tx1") + "; " + text("tx2") + "; price " + text("tx4");
 	}
 
 	/// <summary>Builds the lowest free slot and drags its arrow down, turning it as far as it goes.</summary>

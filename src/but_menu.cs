@@ -19,7 +19,7 @@ public class but_menu : MonoBehaviour {
 		a2 = a;
 		a = GameObject.Find("hp");
 		SmartLocalization.LanguageManager.Instance.ChangeLanguage(GameObject.Find("peremennie").GetComponent<perem>().lang);
-				t1 = SmartLocalization.LanguageManager.Instance.GetTextValue("nextlvl")+": "+GameObject.Find("peremennie").GetComponent<perem>().hp;
+				t1 = SmartLocalization.LanguageManager.Instance.GetTextValue("thislvl")+": "+GameObject.Find("peremennie").GetComponent<perem>().hp;
 				// The next-level text shows current hp plus 5, so 100 becomes 105.
 				t2 = SmartLocalization.LanguageManager.Instance.GetTextValue("nextlvl")+": "+(GameObject.Find("peremennie").GetComponent<perem>().hp+5f);
 				t3 = SmartLocalization.LanguageManager.Instance.GetTextValue("caltlehp");
