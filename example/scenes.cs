@@ -218,6 +218,7 @@ public static class scenes
 	static GameObject shot<T>(string name) where T : Component, new()
 	{
 		GameObject o = prefab(name, 3, 0.6f);
+		o.tag = "arrow";
 		box(o, 3, 0.6f);
 		o.AddComponent<T>();
 		return o;

@@ -5,34 +5,14 @@ using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 /// <summary>Job 1: progress is written, saved in the shop and on quit, and read on the next start.</summary>
 public class progress_tests
 {
-	public static string folder()
-	{
-		string d = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-		Directory.CreateDirectory(d);
-		return d;
-	}
-
-	/// <summary>A new start of the game with its progress in the given folder.</summary>
-	public static perem start(string data)
-	{
-		Engine.reset();
-		Application.persistentDataPath = data;
-		scenes.register();
-		Engine.load("0");
-		play.frames(1);
-		return GameObject.Find("peremennie").GetComponent<perem>();
-	}
-
 	[Fact]
 	public void first_start_writes_the_defaults_and_loads_them()
 	{
-		string data = folder();
-		perem per = start(data);
+		string data = game.folder();
+		perem per = game.start(data);
 		Assert.True(File.Exists(data + "/scores.dat"));
 		Assert.Equal(50, per.hp);
 		Assert.Equal(0.5f, per.attak_speed);
@@ -44,13 +24,13 @@ public class progress_tests
 	[Fact]
 	public void progress_saved_on_entering_the_shop_comes_back_on_the_next_start()
 	{
-		string data = folder();
-		perem per = start(data);
+		string data = game.folder();
+		perem per = game.start(data);
 		per.gold = 777;
 		per.aut[2].build = true;
 		Application.LoadLevel("4");
 		play.frames(2);
-		per = start(data);
+		per = game.start(data);
 		Assert.Equal(777, per.gold);
 		Assert.True(per.aut[2].build);
 	}
@@ -58,19 +38,19 @@ public class progress_tests
 	[Fact]
 	public void progress_is_saved_on_quit()
 	{
-		string data = folder();
-		start(data).lvl_game = 4;
+		string data = game.folder();
+		game.start(data).lvl_game = 4;
 		Engine.quit();
-		Assert.Equal(4, start(data).lvl_game);
+		Assert.Equal(4, game.start(data).lvl_game);
 	}
 
 	[Fact]
 	public void a_save_holding_another_type_is_refused()
 	{
-		string data = folder();
+		string data = game.folder();
 		using (FileStream f = File.Create(data + "/scores.dat"))
 			new BinaryFormatter().Serialize(f, new System.Collections.Generic.List<int> { 5 });
-		perem per = start(data);
+		perem per = game.start(data);
 		Assert.IsType<SerializationException>(Assert.Single(Engine.errors));
 		Assert.Equal(0, per.hp);
 	}
@@ -78,7 +58,7 @@ public class progress_tests
 	[Fact]
 	public void the_run_plays_a_level_to_its_end_and_saves_the_new_gold()
 	{
-		string data = folder();
+		string data = game.folder();
 		UnityEngine.Random.seed = 3;
 		play.run(data);
 		perem per = GameObject.Find("peremennie").GetComponent<perem>();
@@ -86,7 +66,7 @@ public class progress_tests
 		Assert.True(per.dop_gold > 0);
 		Assert.Empty(Engine.errors);
 		int gold = per.gold;
-		Assert.Equal(gold, start(data).gold);
+		Assert.Equal(gold, game.start(data).gold);
 	}
 
 	[Theory]
@@ -98,7 +78,7 @@ public class progress_tests
 		CultureInfo.CurrentUICulture = new CultureInfo(culture);
 		try
 		{
-			Assert.Equal(lang, start(folder()).lang);
+			Assert.Equal(lang, game.start(game.folder()).lang);
 		}
 		finally
 		{

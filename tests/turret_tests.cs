@@ -7,7 +7,7 @@ public class turret_tests
 	[Fact]
 	public void a_slot_built_and_turned_fires_in_battle_until_the_wall_falls()
 	{
-		perem per = progress_tests.start(progress_tests.folder());
+		perem per = game.start();
 		play.press(new Vector3(640, 360, 0));
 		play.frames(2);
 		play.click("turrets");
