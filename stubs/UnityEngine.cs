@@ -302,6 +302,7 @@ namespace UnityEngine
 		public Vector3 localScale = new Vector3(1, 1, 1);
 		Transform up;
 		internal List<Transform> children = new List<Transform>();
+		public int childCount { get { return children.Count; } }
 
 		internal void attach(Transform p)
 		{
