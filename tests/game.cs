@@ -54,14 +54,14 @@ public static class game
 		return GameObject.Find(name).GetComponent<T>();
 	}
 
-	/// <summary>An enemy of the first kind at x, y, started, standing still with the given hp.</summary>
+	/// <summary>An enemy of the first kind at x, y, started at level 1, standing still with the given hp.</summary>
 	public static hero enemy(float x, float y, float hp)
 	{
 		GameObject o = (GameObject)UnityEngine.Object.Instantiate(find<spawn>("spawn").h1, new Vector3(x, y, 10), Quaternion.identity);
-		play.frames(1);
 		hero h = o.GetComponent<hero>();
 		h.speed = 0;
 		h.hp = hp;
+		play.frames(1);
 		return h;
 	}
 
