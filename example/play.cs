@@ -92,13 +92,14 @@ public static class play
 		Console.WriteLine("scene " + Application.loadedLevelName + " (shop)");
 		frames(2);
 		perem per = GameObject.Find("peremennie").GetComponent<perem>();
+		but_menu bm = GameObject.Find("menushka").GetComponent<but_menu>();
 		Console.WriteLine(text("uroven") + ", gold " + text("chetire_gold"));
 		Console.WriteLine("shown: " + shown());
 		foreach (string n in scenes.upgrades)
 		{
 			click(n);
 			Console.WriteLine(n + ": " + shown());
-			int price = GameObject.Find("menushka").GetComponent<but_menu>().gold;
+			int price = bm.gold;
 			while ((buy || n == "hp") && price > 0)
 			{
 				int had = per.gold;
@@ -106,7 +107,7 @@ public static class play
 				Console.WriteLine("  buy for " + price + ": " + (per.gold < had ? "bought, " + text("tx1") + ", gold " + per.gold : "not enough gold (" + per.gold + ")"));
 				if (per.gold == had)
 					break;
-				price = GameObject.Find("menushka").GetComponent<but_menu>().gold;
+				price = bm.gold;
 			}
 		}
 	}
@@ -153,11 +154,10 @@ public static class play
 			Console.WriteLine("turret at " + turret.transform.position + ", turned to " + turret.transform.rotation.eulerAngles.z);
 		int n = 0;
 		string result = null;
-		bool told = false;
 		while (Application.loadedLevelName == "1" && n < 60 * 600)
 		{
 			n++;
-			if (n % 600 == 0 && !told)
+			if (n % 600 == 0 && result == null)
 			{
 				Input.buttons[0] = false;
 				frames(1);
@@ -176,10 +176,11 @@ public static class play
 				Input.mousePosition = screen(target);
 			frames(1);
 			if (result == null && Application.loadedLevelName == "1")
+			{
 				result = GameObject.Find("win").transform.position.z > -100 ? "won" : GameObject.Find("lose").transform.position.z > -100 ? "lost" : null;
-			if (result != null && !told)
-				Console.WriteLine(string.Format("level {0} after {1} s: wall {2}, spawned {3}, killed {4}, bonus gold {5}", result, n / 60, st.hp, sp.ksp2, sp.ksp2 - sp.ksp, text("gold")));
-			told = result != null;
+				if (result != null)
+					Console.WriteLine(string.Format("level {0} after {1} s: wall {2}, spawned {3}, killed {4}, bonus gold {5}", result, n / 60, st.hp, sp.ksp2, sp.ksp2 - sp.ksp, text("gold")));
+			}
 		}
 		Input.buttons[0] = false;
 	}

@@ -117,16 +117,21 @@ public static class scenes
 		caption.AddComponent<UnityEngine.UI.Text>();
 		caption.AddComponent<LocalizedText>().localizedKey = "Play";
 		new GameObject("AdmobVNTISObject").AddComponent<AdmobVNTIS>();
-		GameObject show = make("show_banner", null, 25, 20, 4, 3);
-		show.AddComponent<clickToShowBanner>();
-		show.AddComponent<GUIText>();
-		make("hide_banner", null, 25, 15, 4, 3).AddComponent<clickToHideBanner>();
-		make("margin", null, 25, 10, 4, 3).AddComponent<clickToShowMargin>();
-		make("margin_align", null, 25, 5, 4, 3).AddComponent<clickToShowMarginAndThenAlign>();
-		make("rules", null, 25, 0, 4, 3).AddComponent<clickToShowRules>();
-		make("interstitial", null, 25, -5, 4, 3).AddComponent<clicktoloadinterstitial>();
-		foreach (string n in new[] { "show_banner", "hide_banner", "margin", "margin_align", "rules", "interstitial" })
-			box(GameObject.Find(n), 4, 3);
+		banner<clickToShowBanner>("show_banner", 20).AddComponent<GUIText>();
+		banner<clickToHideBanner>("hide_banner", 15);
+		banner<clickToShowMargin>("margin", 10);
+		banner<clickToShowMarginAndThenAlign>("margin_align", 5);
+		banner<clickToShowRules>("rules", 0);
+		banner<clicktoloadinterstitial>("interstitial", -5);
+	}
+
+	/// <summary>A banner demo object, clicked through OnMouseDown.</summary>
+	static GameObject banner<T>(string name, float y) where T : Component, new()
+	{
+		GameObject o = make(name, null, 25, y, 4, 3);
+		box(o, 4, 3);
+		o.AddComponent<T>();
+		return o;
 	}
 
 	public static readonly string[] upgrades = { "hp", "sila", "skor", "ottalk", "probiv", "tri", "piat", "og_kol",

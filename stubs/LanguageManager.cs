@@ -64,8 +64,9 @@ namespace SmartLocalization
 
 		public SmartCultureInfo GetSupportedSystemLanguage()
 		{
+			string name = GetSystemLanguageEnglishName();
 			foreach (SmartCultureInfo c in supported())
-				if (c.englishName == GetSystemLanguageEnglishName())
+				if (c.englishName == name)
 					return c;
 			return null;
 		}

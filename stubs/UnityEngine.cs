@@ -211,16 +211,7 @@ namespace UnityEngine
 			return o;
 		}
 
-		internal bool live
-		{
-			get
-			{
-				Transform t = transform;
-				while (t.parent != null)
-					t = t.parent;
-				return !destroyed && !t.gameObject.isPrefab;
-			}
-		}
+		internal bool live { get { return !destroyed && !transform.root.gameObject.isPrefab; } }
 
 		/// <summary>Host side, as the editor adds a component.</summary>
 		public T AddComponent<T>() where T : Component, new()
@@ -330,6 +321,8 @@ namespace UnityEngine
 		}
 
 		static float div(float a, float b) { return b == 0 ? a : a / b; }
+
+		public Transform root { get { return up == null ? this : up.root; } }
 
 		public Vector3 lossyScale { get { return up == null ? localScale : Vector3.Scale(up.lossyScale, localScale); } }
 
@@ -619,13 +612,8 @@ namespace UnityEngine
 			string name = pending;
 			pending = null;
 			foreach (GameObject o in objects.ToArray())
-			{
-				Transform t = o.transform;
-				while (t.parent != null)
-					t = t.parent;
-				if (!t.gameObject.kept && t == o.transform)
+				if (o.transform.parent == null && !o.kept)
 					remove(o);
-			}
 			Application.loadedLevelName = name;
 			scenes[name]();
 		}
