@@ -78,15 +78,15 @@ public class zarad : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// A special's timer runs only while it is not selected, so the special in use never
-		// regains charges.
-		if (videleno != 2) {
+		// A special's timer runs only while it is not selected and below its cap, so the special
+		// in use never regains charges.
+		if (videleno != 2 && k2 < mk2) {
 			tm2 += Time.deltaTime;
 		}
-		if (videleno != 3) {
+		if (videleno != 3 && k3 < mk3) {
 			tm3 += Time.deltaTime;
 		}
-		if (videleno != 4) {
+		if (videleno != 4 && k4 < mk4) {
 			tm4 += Time.deltaTime;
 		}
 

@@ -89,6 +89,9 @@ public class bow_tests
 		play.frames(200);
 		Assert.Equal(10, z.k2);
 		Assert.Equal(5, z.k4);
+		z.k2 = 9;
+		play.frames(1);
+		Assert.Equal(9, z.k2);
 		z.k4 = 0;
 		play.frames(1);
 		Assert.Equal(1, z.videleno);
