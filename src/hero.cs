@@ -34,7 +34,7 @@ public class hero : MonoBehaviour
 		// get -4, 0, 4 or 8.
 		if (attak_range>-40 && attak_range<-10)
 		attak_range += Random.Range(-1,2)*5.6f;
-		if (attak_range > -10)
+		else if (attak_range > -10)
 			attak_range += Random.Range(-1,3)*4;
 		st = GameObject.Find("stena2").GetComponent<stena>();
 		anim = GetComponentInChildren<Animator>();

@@ -143,7 +143,7 @@ public class upgreids : MonoBehaviour {
 	private void n16(){
 		bm.a = GameObject.Find ("ice_str");
 		bm.t1 = lm.GetTextValue ("thislvl") + ": " + conv (1 / per.s3_slow).ToString();
-		bm.t2 = lm.GetTextValue ("nextlvl") + ": " + conv (1 / per.s3_slow + 0.05f).ToString();
+		bm.t2 = lm.GetTextValue ("nextlvl") + ": " + conv (1 / per.s3_slow + 0.1f).ToString();
 		bm.t3 = lm.GetTextValue ("ice_str");
 		bm.gold = 125 + 125 * per.lvl_led_str;
 	}

@@ -20,15 +20,15 @@ public class win_lose : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (!end) {
-			// The loss check runs first. If both conditions hold in the same frame, both windows
-			// are raised.
+			// The loss check runs first. If both conditions hold in the same frame, only the loss
+			// counts.
 			if (st.hp <= 0){ // если проверка хп
 				lose.transform.position += new Vector3(0,0,100); // поднять окно проигрыша
 				end = true;
 			}
 			// Win requires the full spawn quota from spawn (60 * sila) and no enemies left on the
 			// field.
-			if (sp.ksp2 >= 60 * sp.sila && sp.ksp == 0){ // если противников осталось = 0 - закончился уровень
+			else if (sp.ksp2 >= 60 * sp.sila && sp.ksp == 0){ // если противников осталось = 0 - закончился уровень
 				win.transform.position += new Vector3(0,0,100); // поднять окно выигрыша
 				GameObject.Find ("peremennie").GetComponent<perem>().lvl_game = GameObject.Find ("peremennie").GetComponent<perem>().lvl_game + 1;
 				end = true;

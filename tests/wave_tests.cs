@@ -74,7 +74,7 @@ public class wave_tests
 	[InlineData(50, 72, 0, true, false)]
 	[InlineData(50, 71, 0, false, false)]
 	[InlineData(50, 72, 1, false, false)]
-	[InlineData(0, 72, 0, true, true)]
+	[InlineData(0, 72, 0, false, true)]
 	public void the_level_is_won_when_the_quota_is_spawned_and_none_are_left(float wall, int spawned, int left, bool win, bool lose)
 	{
 		perem per = game.battle();
