@@ -25,7 +25,7 @@ public class stena : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		op_h.transform.localScale = new Vector3 (hp / max_hp, 1, 1); // показываем оставшееся хп
+		op_h.transform.localScale = new Vector3 (Mathf.Max (hp, 0) / max_hp, 1, 1); // показываем оставшееся хп
 
 		// These checks run in sequence in the same frame, so a single large hit can go through
 		// every stage in one Update.
@@ -53,7 +53,7 @@ public class stena : MonoBehaviour {
 			// removed matches the count of built entries.
 			for (int aa = 0; aa < GameObject.Find("peremennie").GetComponent<perem>().aut.Length; aa++){
 				if (GameObject.Find("peremennie").GetComponent<perem>().aut[aa].build){
-					Destroy (GameObject.Find("autoattak(Clone)")); // удалить все автоатаки
+					DestroyImmediate (GameObject.Find("autoattak(Clone)")); // удалить все автоатаки
 				}
 			}
 		}

@@ -70,6 +70,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Abs(float f) { return Math.Abs(f); }
+		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static float Tan(float f) { return (float)Math.Tan(f); }
 		public static float Atan(float f) { return (float)Math.Atan(f); }
 	}
@@ -178,6 +179,11 @@ namespace UnityEngine
 		{
 			if (obj != null)
 				Engine.doomed.Add(obj);
+		}
+
+		public static void DestroyImmediate(Object obj)
+		{
+			Engine.remove((GameObject)obj);
 		}
 
 		public static void DontDestroyOnLoad(Object target)
@@ -502,7 +508,8 @@ namespace UnityEngine
 				call(b, "Start");
 			}
 			foreach (MonoBehaviour b in behaviours(true))
-				call(b, "Update");
+				if (b.gameObject.live)
+					call(b, "Update");
 			physics();
 			Input.clicked = Input.buttons[0] && !held;
 			held = Input.buttons[0];
@@ -618,7 +625,7 @@ namespace UnityEngine
 			scenes[name]();
 		}
 
-		static void remove(GameObject o)
+		internal static void remove(GameObject o)
 		{
 			if (o.destroyed)
 				return;
