@@ -508,8 +508,7 @@ namespace UnityEngine
 				call(b, "Start");
 			}
 			foreach (MonoBehaviour b in behaviours(true))
-				if (b.gameObject.live)
-					call(b, "Update");
+				call(b, "Update");
 			physics();
 			Input.clicked = Input.buttons[0] && !held;
 			held = Input.buttons[0];
@@ -527,15 +526,13 @@ namespace UnityEngine
 				call(b, "OnApplicationQuit");
 		}
 
-		static List<MonoBehaviour> behaviours(bool started)
+		/// <summary>The objects there at the call, each skipped once it is removed (DestroyImmediate).</summary>
+		static IEnumerable<MonoBehaviour> behaviours(bool started)
 		{
-			List<MonoBehaviour> l = new List<MonoBehaviour>();
 			foreach (GameObject o in objects.ToArray())
-				if (o.live)
-					foreach (Component c in o.components)
-						if (c is MonoBehaviour && ((MonoBehaviour)c).started == started)
-							l.Add((MonoBehaviour)c);
-			return l;
+				foreach (Component c in o.components.ToArray())
+					if (o.live && c is MonoBehaviour && ((MonoBehaviour)c).started == started)
+						yield return (MonoBehaviour)c;
 		}
 
 		static void call(Component c, string name, params object[] args)
