@@ -89,9 +89,7 @@ public class attak : MonoBehaviour {
 			}
 		// Touch overrides the mouse when both are present.
 		if (Input.touchCount > 0) {
-			Touch touch = Input.GetTouch(0);
-			Vector2 pos = touch.position;
-			x=pos.x;
+			x=Input.GetTouch(0).position.x;
 			y=Input.GetTouch(0).position.y;
 		}
 		if(Input.GetMouseButton(0)||Input.touchCount > 0)

@@ -93,41 +93,40 @@ public class spawn : MonoBehaviour {
 	/// time_sp seconds. For example, 3 columns at speed 2 give 1.5 s.
 	/// </summary>
 	public void add(){
-		float time_spa = time_sp; // определяем скорост
 		for (int yx = 1; yx <= rx; yx ++){
 			for (int xy = 1; xy <= ry; xy ++){
 				if (xy + pos - 1 == 1){
-					t1 += time_spa;
+					t1 += time_sp;
 				}
 				if (xy + pos - 1 == 2){
-					t2 += time_spa;
+					t2 += time_sp;
 				}
 				if (xy + pos - 1 == 3){
-					t3 += time_spa;
+					t3 += time_sp;
 				}
 				if (xy + pos - 1 == 4){
-					t4 += time_spa;
+					t4 += time_sp;
 				}
 				if (xy + pos - 1 == 5){
-					t5 += time_spa;
+					t5 += time_sp;
 				}
 				if (xy + pos - 1 == 6){
-					t6 += time_spa;
+					t6 += time_sp;
 				}
 				if (xy + pos - 1 == 7){
-					t7 += time_spa;
+					t7 += time_sp;
 				}
 				if (xy + pos - 1 == 8){
-					t8 += time_spa;
+					t8 += time_sp;
 				}
 				if (xy + pos - 1 == 9){
-					t9 += time_spa;
+					t9 += time_sp;
 				}
 				if (xy + pos - 1 == 10){
-					t10 += time_spa;
+					t10 += time_sp;
 				}
 				if (xy + pos - 1 == 11){
-					t11 += time_spa;
+					t11 += time_sp;
 				}
 				// Columns step 3 units along x from spawn_x + 3. Lanes step 4.3 units along y, so
 				// lane 1 sits at y = -20 and lane 11 at y = 23.

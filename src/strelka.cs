@@ -14,9 +14,8 @@ public class strelka : MonoBehaviour {
 			press = false;
 		}
 		if (press) { // вращаем кулон вслед за мышкой
-			float pos2y;
 			// Pixels of vertical mouse movement since the last frame, used directly as degrees.
-			pos2y = Input.mousePosition.y - pos_y; // сдвиг между предыдущим и новым положением мышки
+			float pos2y = Input.mousePosition.y - pos_y; // сдвиг между предыдущим и новым положением мышки
 			pos_y = Input.mousePosition.y; // новое положение мышки
 
 					// Steps that would land between 80° and 280° are dropped, which keeps the

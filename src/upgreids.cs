@@ -302,7 +302,6 @@ public class upgreids : MonoBehaviour {
 	/// </summary>
 	public float conv (float a){ // округление до 2-х после запятой
 		int b = (int)((a+0.001f) * 100);
-		float c = (float)((float)b / 100);
-		return c;
+		return (float)b / 100;
 	}
 }
