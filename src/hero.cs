@@ -19,13 +19,13 @@ public class hero : MonoBehaviour
 	private float zap_hp;
 	private bool went = true;
 	private float tmburn;
-	private float test;
+	private float attak_speed;
 	// Use this for initialization
 	void Start ()
 	{
 		// Random swing interval from 1 to 2.2 seconds, so enemies at the wall do not strike in
 		// step.
-		test = Random.Range(1f,2.2f);
+		attak_speed = Random.Range(1f,2.2f);
 		// Prefab values are scaled by the global difficulty factors in perem.
 		speed *= GameObject.Find("peremennie").GetComponent<perem>().speed;
 		attak *= GameObject.Find("peremennie").GetComponent<perem>().koef_attak;
@@ -110,7 +110,7 @@ public class hero : MonoBehaviour
 
 
 						tm+=Time.deltaTime;
-						if (tm>test)
+						if (tm>attak_speed)
 						{
 								st.hp-=attak;
 								tm = 0;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class reclama : MonoBehaviour {
 
-	private AdmobVNTIS_Interstitial x;
+	private AdmobVNTIS_Interstitial interstitial;
 	private int a;
 	private AndroidJavaClass plugin = new AndroidJavaClass("vntis.admob.vn.4.0.free");
 	// Use this for initialization
@@ -10,7 +10,7 @@ public class reclama : MonoBehaviour {
 		// Keeps one ad object across scenes; a second copy tagged reclama destroys itself.
 		if (GameObject.FindGameObjectsWithTag("reclama").Length>1)
 			Destroy(gameObject);
-		x = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
+		interstitial = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
 		DontDestroyOnLoad(this);
 	}
 	
@@ -20,12 +20,12 @@ public class reclama : MonoBehaviour {
 		if (a==0&&Application.loadedLevelName.Equals("4")) {
 			Debug.Log("123132");
 			a=1;
-			x.showInterstitial();
+			interstitial.showInterstitial();
 		}
 		if (a==1&&Application.loadedLevelName.Equals("1")) {
 			Debug.Log("123132");
 			a=0;
-			x.showInterstitial();
+			interstitial.showInterstitial();
 		}
 
 	

@@ -183,7 +183,7 @@ public class spawn : MonoBehaviour {
 		perem1.dop_gold = 0;
 		// One multiplier is shared by enemy attack and HP. Each level type below scales it
 		// differently.
-		float uprava = 1 + (perem1.lvl_game / 5) * 0.5f; // коэфициент для силы и хп врагов
+		float koef = 1 + (perem1.lvl_game / 5) * 0.5f; // коэфициент для силы и хп врагов
 		perem1.spawn_str = 1.2f + (perem1.lvl_game / 5) * 0.6f; // сила спавна юнитов
 		// The cap of 10 applies before the per-type multipliers, so a later multiplier can push
 		// the value above 10, e.g. 10 * 1.85 = 18.5.
@@ -192,30 +192,30 @@ public class spawn : MonoBehaviour {
 		}
 
 		if (perem1.lvl_game % 5 == 1){ // 2, 7, 12, 17 уровень
-			perem1.koef_attak = uprava;
-			perem1.koef_hp = uprava;
+			perem1.koef_attak = koef;
+			perem1.koef_hp = koef;
 			perem1.speed = 1.1f; // скорость спавна
 		}
 		if (perem1.lvl_game % 5 == 2){ // 3, 8, 13, 18 уровень
-			perem1.koef_attak = uprava;
-			perem1.koef_hp = 0.5f * uprava;
+			perem1.koef_attak = koef;
+			perem1.koef_hp = 0.5f * koef;
 			perem1.speed = 1.1f;
 			perem1.spawn_str *= 1.85f; // множим силу спавна
 		}
 		if (perem1.lvl_game % 5 == 3){ // 4, 9, 14, 19 уровень
-			perem1.koef_attak = uprava;
-			perem1.koef_hp = 3.5f * uprava;
+			perem1.koef_attak = koef;
+			perem1.koef_hp = 3.5f * koef;
 			perem1.speed = 0.6f;
 			perem1.spawn_str *= 0.7f; // множим силу спавна
 		}
 		if (perem1.lvl_game % 5 == 4){ // 5, 10, 15, 20 уровень
-			perem1.koef_attak = uprava;
-			perem1.koef_hp = uprava;
+			perem1.koef_attak = koef;
+			perem1.koef_hp = koef;
 			perem1.speed = 1.7f;
 		}
 		if (perem1.lvl_game % 5 == 0){ // 6, 11, 16 уровень - финальный
-			perem1.koef_attak = 0.5f * uprava;
-			perem1.koef_hp = 0.5f * uprava;
+			perem1.koef_attak = 0.5f * koef;
+			perem1.koef_hp = 0.5f * koef;
 			perem1.speed = 2f;
 			perem1.spawn_str *= 1.5f; // множим силу спавна
 
