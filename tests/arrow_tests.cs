@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 7: what arrows do to the enemies they hit.</summary>
+/// <summary>What arrows do to the enemies they hit.</summary>
 public class arrow_tests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 5 and 6: aiming and shooting the bow, and the special arrows.</summary>
+/// <summary>Aiming and shooting the bow, and the special arrows.</summary>
 public class bow_tests
 {
 	[Fact]

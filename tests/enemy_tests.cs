@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9, 10 and 14: the enemies, the wall, the HUD and the effects.</summary>
+/// <summary>The enemies, the wall, the HUD and the effects.</summary>
 public class enemy_tests
 {
 	[Fact]

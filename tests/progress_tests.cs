@@ -5,7 +5,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 1: progress is written, saved in the shop and on quit, and read on the next start.</summary>
+/// <summary>Progress is written, saved in the shop and on quit, and read on the next start.</summary>
 public class progress_tests
 {
 	[Fact]

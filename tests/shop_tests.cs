@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 4: the shop's upgrade texts, prices and purchases.</summary>
+/// <summary>The shop's upgrade texts, prices and purchases.</summary>
 public class shop_tests
 {
 	static perem shop(int gold)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2, 3 and 13: the buttons between the scenes, the language, the ads.</summary>
+/// <summary>The buttons between the scenes, the language, the ads.</summary>
 public class title_tests
 {
 	static readonly Vector3 centre = new Vector3(640, 360, 0);

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 12: a slot built and turned in scene "3" fires in battle, and goes when the wall falls.</summary>
+/// <summary>A slot built and turned in scene "3" fires in battle, and goes when the wall falls.</summary>
 public class turret_tests
 {
 	[Fact]

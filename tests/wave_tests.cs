@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 8 and 11: the waves and the end of the level.</summary>
+/// <summary>The waves and the end of the level.</summary>
 public class wave_tests
 {
 	[Theory]
