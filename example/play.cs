@@ -16,7 +16,8 @@ public static class play
 		run(args.Length > 0 ? args[0] : Path.Combine(Directory.GetCurrentDirectory(), "save"));
 	}
 
-	public static void run(string data)
+	/// <summary>A new start with its progress in the given folder: the splash scene after one frame.</summary>
+	public static perem start(string data)
 	{
 		Directory.CreateDirectory(data);
 		Engine.reset();
@@ -24,7 +25,12 @@ public static class play
 		scenes.register();
 		Engine.load("0");
 		frames(1);
-		perem per = GameObject.Find("peremennie").GetComponent<perem>();
+		return GameObject.Find("peremennie").GetComponent<perem>();
+	}
+
+	public static void run(string data)
+	{
+		perem per = start(data);
 		Console.WriteLine("start: level " + per.lvl_game + ", gold " + per.gold + ", language " + per.lang);
 		press(new Vector3(Screen.width / 2, Screen.height / 2, 0));
 		title();

@@ -18,13 +18,8 @@ public static class game
 	/// <summary>A new start of the game with its progress in the given folder.</summary>
 	public static perem start(string data)
 	{
-		Engine.reset();
 		UnityEngine.Random.seed = 5;
-		Application.persistentDataPath = data;
-		scenes.register();
-		Engine.load("0");
-		play.frames(1);
-		return GameObject.Find("peremennie").GetComponent<perem>();
+		return play.start(data);
 	}
 
 	public static perem start()
