@@ -87,7 +87,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime;
-		public static float time;
 	}
 
 	public static class Screen
@@ -485,7 +484,6 @@ namespace UnityEngine
 			pending = null;
 			held = false;
 			Application.loadedLevelName = "";
-			Time.time = 0;
 			Input.buttons = new bool[3];
 			Input.touches.Clear();
 			SmartLocalization.LanguageManager.instance = null;
@@ -501,7 +499,6 @@ namespace UnityEngine
 		public static void step(float dt)
 		{
 			Time.deltaTime = dt;
-			Time.time += dt;
 			foreach (MonoBehaviour b in behaviours(false))
 			{
 				b.started = true;
